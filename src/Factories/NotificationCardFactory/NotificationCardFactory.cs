@@ -2,20 +2,12 @@ using System;
 using System.Threading.Tasks;
 using SyleVel.D2CPlatform.Models.Enums;
 using SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationCardFactory;
-using SyleVel.D2CPlatform.MobileApps.Core.Features.Acknowledgement.AcknowledgementService;
-using SyleVel.D2CPlatform.MobileApps.Core.Features.ESignState;
 using SyleVel.D2CPlatform.MobileApps.Core.Resources;
 using SyleVel.D2CPlatform.MobileApps.Core.ViewModels.Payments.PaymentService;
-using SyleVel.D2CPlatform.MobileApps.Core.ViewModels.Reinstatement;
 using SyleVel.D2CPlatform.MobileApps.Core.Views;
 using SyleVel.D2CPlatform.MobileApps.Core.Views.ContentViews.Models;
-using SyleVel.D2CPlatform.Shared.Client.Features.API.PoliciesAbout;
-using SyleVel.D2CPlatform.Shared.Client.Features.Policy.Acknowledgement;
-using SyleVel.D2CPlatform.Shared.Client.Features.Policy.AgencyDetails;
 using SyleVel.D2CPlatform.Shared.Client.Features.Policy.BillingDetails;
-using SyleVel.D2CPlatform.Shared.Client.Features.Policy.EsignDetails;
 using SyleVel.D2CPlatform.Shared.Client.Features.Policy.Shared;
-using SyleVel.D2CPlatform.Shared.Client.Features.Reinstatement;
 using Xamarin.Forms.Internals;
 
 namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationCardFactory

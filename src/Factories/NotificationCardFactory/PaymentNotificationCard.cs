@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
-using SyleVel.D2CPlatform.MobileApps.Core.BusinessLogic.Policy.PolicyStatus;
 using SyleVel.D2CPlatform.MobileApps.Core.Resources;
 using SyleVel.D2CPlatform.MobileApps.Core.ViewModels.Payments.PaymentService;
 using SyleVel.D2CPlatform.MobileApps.Core.Views;
@@ -15,7 +14,6 @@ using Xamarin.Forms;
 using SyleVel.D2CPlatform.Shared.Client.Core.StateManagement;
 using System.Reactive.Linq;
 using FreshMvvm;
-using Rg.Plugins.Popup.Pages;
 
 
 namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationCardFactory

@@ -1,0 +1,7 @@
+namespace SyleVel.D2CPlatform.Shared.Client.Core.StateManagement
+{
+    public interface IStateManagerContainer
+    {
+        SessionState Session { get; }
+    }
+}
