@@ -98,13 +98,13 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Tests
             var match = new Rule<ValidatablePair<string>>("must match", p => p.Item1.Value == p.Item2.Value);
             pair.Validations.Add(match);
 
-            pair.Item2.Value = "a";
             Assert.False(pair.Validate());
             Assert.Equal(0, match.Calls);
             Assert.Equal(new[] { "required" }, pair.Item1.Errors);
-            Assert.Empty(pair.Item2.Errors);
+            Assert.Equal(new[] { "required" }, pair.Item2.Errors);
 
             pair.Item1.Value = "b";
+            pair.Item2.Value = "a";
             Assert.False(pair.Validate());
             Assert.Equal(1, match.Calls);
             Assert.Empty(pair.Item1.Errors);
