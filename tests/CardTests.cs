@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using FreshMvvm;
 using Microsoft.Extensions.DependencyInjection;
@@ -30,6 +31,24 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Tests
             {
                 Arguments = new object[] { reinstatementDetails, policy, renewalPolicy, billingDetails, renewalBillingDetails, hasRenewalTerm };
                 return Task.CompletedTask;
+            }
+        }
+
+        // A page's main thread: what a tap throws, at once or after an await, lands in Thrown.
+        private class TapContext : SynchronizationContext
+        {
+            public Exception Thrown { get; private set; }
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                try
+                {
+                    callback(state);
+                }
+                catch (Exception e)
+                {
+                    Thrown = e;
+                }
             }
         }
 
@@ -75,6 +94,15 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Tests
             Assert.Equal("Documents are due today!", noDaysLeft.Title);
             Assert.Null(noDaysLeft.Description);
             Assert.Throws<Xamarin.Essentials.NotImplementedInReferenceAssemblyException>(pastDue.ButtonAction);
+
+            // With no device here the sign-in fails; the async void tap must not throw.
+            var page = SynchronizationContext.Current;
+            var tap = new TapContext();
+            SynchronizationContext.SetSynchronizationContext(tap);
+            noDaysLeft.ButtonAction();
+            card.ButtonAction();
+            SynchronizationContext.SetSynchronizationContext(page);
+            Assert.Null(tap.Thrown);
         }
 
         [Fact]

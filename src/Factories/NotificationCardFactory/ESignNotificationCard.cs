@@ -66,7 +66,17 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationCardFactory
                     ButtonType = ButtonType.Regular;
                     // eSignatureStatus.Value.Url is read when the button is tapped. The
                     // authenticator result is stored in the session as "ESignStatus".
-                    ButtonAction = new Action(async () => await _stateManagerContainer.Session.SetAsync("ESignStatus", await WebAuthenticator.AuthenticateAsync(new Uri(eSignatureStatus.Value.Url), new Uri("exampleapp://e-sign"))));
+                    ButtonAction = new Action(async () =>
+                    {
+                        try
+                        {
+                            await _stateManagerContainer.Session.SetAsync("ESignStatus", await WebAuthenticator.AuthenticateAsync(new Uri(eSignatureStatus.Value.Url), new Uri("exampleapp://e-sign")));
+                        }
+                        catch (Exception)
+                        {
+                            // A cancelled or failed sign-in stores nothing.
+                        }
+                    });
                     break;
 
                 case NotificationType.ESignPastDue:
@@ -91,7 +101,17 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationCardFactory
                     CardType = NotificationType.ESign;
                     ButtonTitle = Core.Resources.AppResources.ESignDocumentsButtonText;
                     ButtonType = ButtonType.Regular;
-                    ButtonAction = new Action(async () => await _stateManagerContainer.Session.SetAsync("ESignStatus", await WebAuthenticator.AuthenticateAsync(new Uri(eSignatureStatus.Value.Url), new Uri("exampleapp://e-sign"))));
+                    ButtonAction = new Action(async () =>
+                    {
+                        try
+                        {
+                            await _stateManagerContainer.Session.SetAsync("ESignStatus", await WebAuthenticator.AuthenticateAsync(new Uri(eSignatureStatus.Value.Url), new Uri("exampleapp://e-sign")));
+                        }
+                        catch (Exception)
+                        {
+                            // A cancelled or failed sign-in stores nothing.
+                        }
+                    });
                     break;
             }
 
