@@ -28,22 +28,22 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationFactory
 
     /// <summary>
     /// The three values only reach the Summary text, through their ToString. The "$" is literal, so
-    /// C should be a bare amount. For example, T "1234", R a date and C "250.00" give "...ending in
-    /// 1234 was canceled on &lt;date&gt;. $250.00 is the payment amount...". A DateTime R is
+    /// paymentAmount should be bare. For example, "1234", a date and "250.00" give "...ending in
+    /// 1234 was canceled on &lt;date&gt;. $250.00 is the payment amount...". A DateTime canceledOn is
     /// formatted with the current culture. This Summary is fixed English and does not come from the
     /// resources.
     /// </summary>
-    public class PolicyCancelledFactory<T, R, C> : INotificationFactory
+    public class PolicyCancelledFactory<TPolicyEnding, TCanceledOn, TPaymentAmount> : INotificationFactory
     {
-        private readonly T _fieldT;
-        private readonly R _fieldR;
-        private readonly C _fieldC;
+        private readonly TPolicyEnding _policyEnding;
+        private readonly TCanceledOn _canceledOn;
+        private readonly TPaymentAmount _paymentAmount;
 
-        public PolicyCancelledFactory(T valueT, R valueR, C valueC)
+        public PolicyCancelledFactory(TPolicyEnding policyEnding, TCanceledOn canceledOn, TPaymentAmount paymentAmount)
         {
-            _fieldT = valueT;
-            _fieldR = valueR;
-            _fieldC = valueC;
+            _policyEnding = policyEnding;
+            _canceledOn = canceledOn;
+            _paymentAmount = paymentAmount;
         }
 
         public NotificationModel GetNotification(Action cta)
@@ -52,7 +52,7 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationFactory
             {
                 Title = AppResources.PolicyCanceled,
                 Sentence = AppResources.PolicyCanceledRecently,
-                Summary = $"Your policy ending in {_fieldT} was canceled on {_fieldR}. ${_fieldC} is the payment amount required to reinstate your policy.",
+                Summary = $"Your policy ending in {_policyEnding} was canceled on {_canceledOn}. ${_paymentAmount} is the payment amount required to reinstate your policy.",
                 CTATitle = AppResources.ClickHerePayment,
                 CTA = () => { cta?.Invoke(); }
             };
