@@ -36,8 +36,7 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationCardFactory
 
         private async Task<PaymentNotificationCard> InitializeAsync(NotificationType cardType)
         {
-            var serviceProvider = FreshIOC.Container.Resolve<IServiceProvider>();
-            var _paymentFlowService = serviceProvider.GetRequiredService<IPaymentFlowService>();
+            var paymentFlowService = FreshIOC.Container.Resolve<IServiceProvider>().GetRequiredService<IPaymentFlowService>();
 
             // All session reads finish before any field is set. The button action below reuses
             // these values and does not read them again when tapped.
@@ -60,7 +59,7 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationCardFactory
                 case NotificationType.PaymentDue:
                     // "C2" formats with the current culture's currency and two decimals. A null
                     // AmountDue leaves Title null.
-                    Title = billingDetails.AmountDue?.ToString("C2") ?? null;
+                    Title = billingDetails.AmountDue?.ToString("C2");
                     Description = countdown < 0 ? "Your Payment is past due" : (countdown <= 0 ? "Your Payment is due today" : $"Your payment is due in {countdown} days");
                     CardType = cardType;
                     ButtonTitle = AppResources.PayNowButtonText;
@@ -68,7 +67,7 @@ namespace SyleVel.D2CPlatform.MobileApps.Core.Factories.NotificationCardFactory
                     {
                         // The last argument is true whenever a renewal-term policy exists in
                         // session state.
-                        await _paymentFlowService.ExecutePaymentFlow(reinstatementDetails, policy, renewalTerm, billingDetails, renewalBillingDetails, renewalTerm != null);
+                        await paymentFlowService.ExecutePaymentFlow(reinstatementDetails, policy, renewalTerm, billingDetails, renewalBillingDetails, renewalTerm != null);
                     };
 
                     break;
